@@ -10,10 +10,10 @@ public class CamTrig : MonoBehaviour {
 	void Start () {
 		// Only objects tagged when Start runs are collected; later ones never change.
 		meshBuildings = GameObject.FindGameObjectsWithTag ("BuiTag");
-		foreach(GameObject _meshBuildings in meshBuildings)
+		foreach(GameObject building in meshBuildings)
 		{
 			// Each tagged object needs a MeshRenderer, or this throws.
-			_meshBuildings.GetComponent<MeshRenderer>().enabled =false;
+			building.GetComponent<MeshRenderer>().enabled =false;
 		}
 	}
 	
@@ -32,9 +32,9 @@ public class CamTrig : MonoBehaviour {
 		if (Physics.Raycast(ray, out hit) && (hit.transform.tag == "BuiTag")) //if ray hits BuiTag
 		{
 			print (hit.transform.gameObject.name);
-			foreach(GameObject _meshBuildings in meshBuildings)
+			foreach(GameObject building in meshBuildings)
 			{
-				_meshBuildings.GetComponent<MeshRenderer>().enabled =true; //meshRenderer is active
+				building.GetComponent<MeshRenderer>().enabled =true; //meshRenderer is active
 				
 			}
 
@@ -42,9 +42,9 @@ public class CamTrig : MonoBehaviour {
 		if (Physics.Raycast(ray, out hit) && (hit.transform.tag == "Enemy")) //if ray hits Enemy
 		{		
 			print (hit.transform.gameObject.name);
-			foreach(GameObject _meshBuildings in meshBuildings)
+			foreach(GameObject building in meshBuildings)
 			{
-				_meshBuildings.GetComponent<MeshRenderer>().enabled =true; //meshRenderer is active
+				building.GetComponent<MeshRenderer>().enabled =true; //meshRenderer is active
 
 			}
 			
