@@ -1,4 +1,4 @@
-// Stand-in for the Mad Level Manager package:
+// Stand-in for the Mad Level Manager package.
 namespace MadLevelManager {
 	public static class MadLevel { public static string arguments; }
 }
